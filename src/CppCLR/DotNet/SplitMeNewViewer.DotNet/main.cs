@@ -1,10 +1,6 @@
 using System;
-using NationalInstruments.NetworkVariable.EventSupport;
 using NationalInstruments.NetworkVariable;
-using NationalInstruments.UI;
-using NationalInstruments.Common;
 using System.Windows.Forms;
-using NationalInstruments.SignalExpress.Shared;
 using NationalInstruments.SignalExpress.Plugins;
 using Microsoft.VisualC.MFC;
 
