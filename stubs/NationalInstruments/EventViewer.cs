@@ -54,7 +54,7 @@ namespace NationalInstruments.SignalExpress.Plugins
         private const EventType AllTypes = EventType.ClearLog | EventType.Errors | EventType.Warnings
             | EventType.Notifications | EventType.LogCleared | EventType.Status;
         private readonly List<EventItem> items = new List<EventItem>();
-        private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false };
+        private readonly ListView list = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, MultiSelect = false, HideSelection = false };
         private readonly Label summary = new Label { Dock = DockStyle.Bottom, Visible = false };
         private int logSize = 1000;
         private EventType viewOnly = AllTypes;

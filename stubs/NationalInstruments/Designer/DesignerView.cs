@@ -1,6 +1,6 @@
 // Stand-in for NI's DesignerView: a design surface whose components are its child controls. A click selects a
 // component; the standard commands cut, copy, paste, select all and delete act on the selection, copies being kept
-// on the view's own clipboard. The active designer and its selection are drawn with a frame.
+// on the view's own clipboard. The active designer is drawn with a frame, and its selection once it is validated.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
@@ -15,6 +15,7 @@ namespace NationalInstruments.SignalExpress.Plugins.Designer
         private const int PasteOffset = 10;
         private readonly List<Control> selection = new List<Control>();
         private readonly List<Control> clipboard = new List<Control>();
+        private bool selectionChanged;
 
         public DesignerView()
         {
@@ -40,6 +41,7 @@ namespace NationalInstruments.SignalExpress.Plugins.Designer
             {
                 SelectComponents(clipboard.Select(component => Copy(component, PasteOffset)).ToArray());
                 Controls.AddRange(selection.ToArray());
+                selection.ForEach(component => component.BringToFront());
             }
             else if (command.Equals(StandardCommands.SelectAll))
             {
@@ -53,7 +55,7 @@ namespace NationalInstruments.SignalExpress.Plugins.Designer
             {
                 return false;
             }
-            Invalidate();
+            selectionChanged = true;
             return true;
         }
 
@@ -65,14 +67,18 @@ namespace NationalInstruments.SignalExpress.Plugins.Designer
 
         public void ValidateState()
         {
-            Invalidate();
+            if (selectionChanged)
+            {
+                selectionChanged = false;
+                Invalidate();
+            }
         }
 
         private void SelectComponents(Control[] components)
         {
             selection.Clear();
             selection.AddRange(components);
-            Invalidate();
+            selectionChanged = true;
         }
 
         private void CopySelection()

@@ -8,6 +8,7 @@ namespace NationalInstruments.SignalExpress.Plugins.Designer
     {
         public Toolbox()
         {
+            IntegralHeight = false;
             Items.AddRange(new object[] { "Pointer", "Button", "Label", "TextBox" });
             MouseDown += OnUserClick;
         }
