@@ -27,22 +27,29 @@ internal sealed class Host : IDisposable
         return Control.FromHandle(new IntPtr(*(int*)((nint)view + 32)));
     }
 
-    // answers the next modal dialog of type T: fill it, then close it with its accept or cancel button
-    internal static void Answer<T>(Action<T> fill, bool accept) where T : Form
+    // answers the next modal dialog of type T once it is shown
+    internal static void Answer<T>(Action<T> answer) where T : Form
     {
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += (sender, e) =>
         {
-            T dialog = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault();
-            if (dialog == null)
+            T dialog = Application.OpenForms.Cast<Form>().OfType<T>().FirstOrDefault(form => form.Modal);
+            if (dialog != null)
             {
-                return;
+                timer.Dispose();
+                answer(dialog);
             }
-            timer.Dispose();
-            fill(dialog);
-            ((Button)(accept ? dialog.AcceptButton : dialog.CancelButton)).PerformClick();
         };
         timer.Start();
+    }
+
+    // a control that holds the focus until a view takes it
+    internal Control FocusElsewhere()
+    {
+        TextBox other = new TextBox();
+        Window.Controls.Add(other);
+        other.Focus();
+        return other;
     }
 
     public void Dispose()
