@@ -57,6 +57,7 @@ internal sealed unsafe class HostWindow : Form
         log.Add(new EventItem(EventType.Warnings, "Step 3 buffer overflow", 3));
         log.Add(new EventItem(EventType.Errors, "Step 4 device not found", 4));
 
+        views.Resize += (s, e) => LayOutViews();
         Menu = new MainMenu(new[] { TableMenu(), DesignerMenu(), EventsMenu(), ViewMenu() });
         Application.Idle += OnIdle;
     }
@@ -69,6 +70,15 @@ internal sealed unsafe class HostWindow : Form
     private static Control WindowOf(void* view)
     {
         return Module1.WindowOf((CWnd*)view);
+    }
+
+    // the host's frame gives each view a sixth of its area
+    private void LayOutViews()
+    {
+        foreach (Control window in views.Controls)
+        {
+            window.Size = new Size(views.ClientSize.Width / 3 - 8, views.ClientSize.Height / 2 - 8);
+        }
     }
 
     private void OnIdle(object sender, EventArgs e)

@@ -1,6 +1,5 @@
 // The shared-variable table tool's own classes, its views object, its view's message map, sizing and redraw,
 // and the creation of its view.
-using System.Windows.Forms;
 using NationalInstruments.SignalExpress.Plugins;
 
 internal struct CmxwTableTool { }
