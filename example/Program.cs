@@ -161,11 +161,11 @@ internal sealed unsafe class HostWindow : Form
         {
             new MenuItem("Focus Table", (s, e) => WindowOf(tableView).Focus()),
             new MenuItem("Focus Designer", (s, e) => WindowOf(designerView).Focus()),
-            new MenuItem("Focus Properties", (s, e) => WindowOf(propertiesView).Focus()),
-            new MenuItem("Focus Toolbox", (s, e) => WindowOf(toolboxView).Focus()),
+            new MenuItem("Focus Properties", (s, e) => WindowOf(propertiesView)?.Focus()),
+            new MenuItem("Focus Toolbox", (s, e) => WindowOf(toolboxView)?.Focus()),
             new MenuItem("Focus Events", (s, e) => WindowOf(eventView).Focus()),
-            new MenuItem("Close Properties", (s, e) => WindowOf(propertiesView).Dispose()),
-            new MenuItem("Close Toolbox", (s, e) => WindowOf(toolboxView).Dispose())
+            new MenuItem("Close Properties", (s, e) => WindowOf(propertiesView)?.Dispose()),
+            new MenuItem("Close Toolbox", (s, e) => WindowOf(toolboxView)?.Dispose())
         });
     }
 }

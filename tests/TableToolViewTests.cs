@@ -61,14 +61,16 @@ public unsafe class TableToolViewTests
     }
 
     [Fact]
-    public void ExportThenImportRestoresTheMachines()
+    public void ExportThenImportRestoresTheMachinesAndImportWithoutAFileChangesNothing()
     {
         using (Host host = new Host())
         {
             CmxwTableTool* tool;
             CmxwTableToolView* view = Module1.CreateTableToolView(&tool, null, host.Handle);
             ChannelView channels = ChannelViewOf(view);
-            channels.ExcelFile = Path.GetTempFileName();
+            channels.ExcelFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Module1.OnImportFromExcel(view);
+            Assert.Empty(channels.SharedVarTable.Machines);
             channels.SharedVarTable.AddMachine("daq-1");
             channels.SharedVarTable.AddMachine("daq-2");
 

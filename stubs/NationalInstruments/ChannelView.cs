@@ -48,6 +48,10 @@ namespace NationalInstruments.SignalExpress.Plugins
 
         public void ImportFromExcel()
         {
+            if (!File.Exists(ExcelFile))
+            {
+                return;
+            }
             foreach (string machine in File.ReadLines(ExcelFile).Skip(1))
             {
                 SharedVarTable.AddMachine(machine);
