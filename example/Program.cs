@@ -127,31 +127,31 @@ internal sealed unsafe class HostWindow : Form
 
     private MenuItem EventsMenu()
     {
-        MenuItem clearLog = new MenuItem("Clear Log", (s, e) => Module1.xtw((CmxwBaseEventViewer*)eventViewer));
+        MenuItem clearLog = new MenuItem("Clear Log", (s, e) => Module1.BaseEventViewerClearLog((CmxwBaseEventViewer*)eventViewer));
         MenuItem events = new MenuItem("Events", new[]
         {
             clearLog,
             new MenuItem("Log Size", new[]
             {
-                new MenuItem("2", (s, e) => Module1.xxw(eventView, 2)),
-                new MenuItem("1000", (s, e) => Module1.xxw(eventView, 1000))
+                new MenuItem("2", (s, e) => Module1.EventViewSetLogSize(eventView, 2)),
+                new MenuItem("1000", (s, e) => Module1.EventViewSetLogSize(eventView, 1000))
             }),
             new MenuItem("Show Types", new[]
             {
-                new MenuItem("Clear Log", (s, e) => Module1.xyf(eventView)),
-                new MenuItem("Errors", (s, e) => Module1.xyg(eventView)),
-                new MenuItem("Warnings", (s, e) => Module1.xyh(eventView)),
-                new MenuItem("Notifications", (s, e) => Module1.xyi(eventView)),
-                new MenuItem("Log Cleared", (s, e) => Module1.xyj(eventView)),
-                new MenuItem("Status", (s, e) => Module1.xyk(eventView))
+                new MenuItem("Clear Log", (s, e) => Module1.EventViewToggleClearLog(eventView)),
+                new MenuItem("Errors", (s, e) => Module1.EventViewToggleErrors(eventView)),
+                new MenuItem("Warnings", (s, e) => Module1.EventViewToggleWarnings(eventView)),
+                new MenuItem("Notifications", (s, e) => Module1.EventViewToggleNotifications(eventView)),
+                new MenuItem("Log Cleared", (s, e) => Module1.EventViewToggleLogCleared(eventView)),
+                new MenuItem("Status", (s, e) => Module1.EventViewToggleStatus(eventView))
             }),
-            new MenuItem("Toggle Summary", (s, e) => Module1.xyo(eventView)),
-            new MenuItem("Show Summary", (s, e) => Module1.xue((CmxwBaseEventViewer*)eventViewer, true)),
-            new MenuItem("Hide Summary", (s, e) => Module1.xue((CmxwBaseEventViewer*)eventViewer, false)),
-            new MenuItem("Properties...", (s, e) => Module1.xym(eventView)),
-            new MenuItem("Go to Source", (s, e) => Module1.xyn(eventView))
+            new MenuItem("Toggle Summary", (s, e) => Module1.EventViewToggleSummary(eventView)),
+            new MenuItem("Show Summary", (s, e) => Module1.BaseEventViewerShowSummary((CmxwBaseEventViewer*)eventViewer, true)),
+            new MenuItem("Hide Summary", (s, e) => Module1.BaseEventViewerShowSummary((CmxwBaseEventViewer*)eventViewer, false)),
+            new MenuItem("Properties...", (s, e) => Module1.EventViewShowProperties(eventView)),
+            new MenuItem("Go to Source", (s, e) => Module1.EventViewGoToSource(eventView))
         });
-        events.Popup += (s, e) => clearLog.Enabled = Module1.xty((CmxwBaseEventViewer*)eventViewer);
+        events.Popup += (s, e) => clearLog.Enabled = Module1.BaseEventViewerCanClear((CmxwBaseEventViewer*)eventViewer);
         return events;
     }
 

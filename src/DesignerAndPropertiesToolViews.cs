@@ -56,21 +56,21 @@ internal unsafe partial class Module1
     private static AFX_MSGMAP* designerToolViewMessageMap;
     private static AFX_MSGMAP* propertiesToolViewMessageMap;
 
-    internal static awr* wyx(IUnknown* outer, IUnknown** toolViews)
+    internal static awr* CreateAwrViews(IUnknown* outer, IUnknown** toolViews)
     {
         awr* views = (awr*)@new(ToolViewsSize);
 
         *toolViews = (IUnknown*)views;
         return views;
     }
-    internal static ayq* xhr(IUnknown* outer, IUnknown** toolViews)
+    internal static ayq* CreateAyqViews(IUnknown* outer, IUnknown** toolViews)
     {
         ayq* views = (ayq*)@new(ToolViewsSize);
 
         *toolViews = (IUnknown*)views;
         return views;
     }
-    internal static AFX_MSGMAP* xby()
+    internal static AFX_MSGMAP* DesignerViewGetThisMessageMap()
     {
         if (designerToolViewMessageMap == null)
         {
@@ -81,7 +81,7 @@ internal unsafe partial class Module1
         }
         return designerToolViewMessageMap;
     }
-    internal static AFX_MSGMAP* xkp()
+    internal static AFX_MSGMAP* PropertiesViewGetThisMessageMap()
     {
         if (propertiesToolViewMessageMap == null)
         {
@@ -93,11 +93,11 @@ internal unsafe partial class Module1
         }
         return propertiesToolViewMessageMap;
     }
-    internal static void xck(CmxwDesignerToolView* d)
+    internal static void DesignerViewFitControl(CmxwDesignerToolView* d)
     {
         FitViewControl(d, DesignerViewControlOffset);
     }
-    internal static void xlb(CmxwPropertiesToolView* d)
+    internal static void PropertiesViewFitControl(CmxwPropertiesToolView* d)
     {
         FitViewControl(d, PropertyGridControlOffset);
     }

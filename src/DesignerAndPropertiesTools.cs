@@ -419,7 +419,7 @@ internal unsafe partial class Module1
     internal static int DesignerToolCreateViews(CmxwDesignerTool* d, ImxwToolViewsContainer* container,
                           IUnknown* outer, IUnknown** toolViews)
     {
-        awr*               awrPtr2 = wyx(outer, toolViews);
+        awr*               awrPtr2 = CreateAwrViews(outer, toolViews);
         CmxwDesignerTool* cmxwDesignerToolPtr = ((CmxwDesignerTool*)((byte*)d - 4));
 
         zmd((CmxwToolViews*)awrPtr2, (CmxwTool*)cmxwDesignerToolPtr, container);
@@ -465,7 +465,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* DesignerViewGetMessageMap(CmxwDesignerToolView* d)
     {
-        return xby();
+        return DesignerViewGetThisMessageMap();
     }
     internal static void DestroyAxjWindow(axj* d)
     {
@@ -477,7 +477,7 @@ internal unsafe partial class Module1
     }
     internal static void DesignerViewOnSize(CmxwDesignerToolView* d, uint nType, int cx, int cy)
     {
-        xck(d);
+        DesignerViewFitControl(d);
     }
     internal static void DesignerViewOnSetFocus(CmxwDesignerToolView* d, CWnd* e)
     {
@@ -787,7 +787,7 @@ internal unsafe partial class Module1
     internal static int PropertiesToolCreateViews(CmxwPropertiesTool* d, ImxwToolViewsContainer* container,
                           IUnknown* outer, IUnknown** toolViews)
     {
-        ayq*               ayqPtr2 = xhr(outer, toolViews);
+        ayq*               ayqPtr2 = CreateAyqViews(outer, toolViews);
         CmxwPropertiesTool* cmxwPropertiesToolPtr = ((CmxwPropertiesTool*)((byte*)d - 4));
 
         zmd((CmxwToolViews*)ayqPtr2, (CmxwTool*)cmxwPropertiesToolPtr, container);
@@ -865,7 +865,7 @@ internal unsafe partial class Module1
     }
     internal static AFX_MSGMAP* PropertiesViewGetMessageMap(CmxwPropertiesToolView* d)
     {
-        return xkp();
+        return PropertiesViewGetThisMessageMap();
     }
     internal static void DestroyAyyWindow(ayy* d)
     {
@@ -877,7 +877,7 @@ internal unsafe partial class Module1
     }
     internal static void PropertiesViewOnSize(CmxwPropertiesToolView* d, uint nType, int cx, int cy)
     {
-        xlb(d);
+        PropertiesViewFitControl(d);
     }
     internal static void PropertiesViewOnSetFocus(CmxwPropertiesToolView* d, CWnd* e)
     {

@@ -47,7 +47,7 @@ unsafe partial class Module1 {
     }
 
     internal static int CreateToolViews(CmxwTableTool* tool, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews) {
-        bfu* views = ylq(outer, toolViews);
+        bfu* views = CreateBfuViews(outer, toolViews);
         CmxwTableTool* owner = (CmxwTableTool*)((nint)tool - TableToolInterfaceOffset);
         zmd((CmxwToolViews*)views, (CmxwTool*)owner, container);
         *(CmxwTableTool**)((nint)views + ToolViewsOwnerOffset) = owner;
@@ -68,7 +68,7 @@ unsafe partial class Module1 {
     }
 
     internal static AFX_MSGMAP* GetMessageMap(CmxwTableToolView* view) {
-        return yoy();
+        return TableViewGetThisMessageMap();
     }
 
     internal static int OnEraseBkgnd(CmxwTableToolView* view, CDC* _dc) {
@@ -76,7 +76,7 @@ unsafe partial class Module1 {
     }
 
     internal static void OnSize(CmxwTableToolView* view, uint nType, int cx, int cy) {
-        ypp(view);
+        TableViewFitControl(view);
     }
 
     internal static void OnSetFocus(CmxwTableToolView* view, CWnd* oldWindow) {
@@ -136,7 +136,7 @@ unsafe partial class Module1 {
         site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
         Control target = site != null ? (Control)tvp(site) : null;
         ((ChannelView)target).VisibleViewType = source.AvailableViewTypes[(int)id];
-        yqw(view);
+        TableViewRedraw(view);
     }
 
     internal static void OnExportToExcel(CmxwTableToolView* view) {

@@ -19,13 +19,13 @@ unsafe partial class Module1 {
 
     private static AFX_MSGMAP* tableToolViewMessageMap;
 
-    internal static bfu* ylq(IUnknown* outer, IUnknown** toolViews) {
+    internal static bfu* CreateBfuViews(IUnknown* outer, IUnknown** toolViews) {
         bfu* views = (bfu*)@new(ToolViewsSize);
         *toolViews = (IUnknown*)views;
         return views;
     }
 
-    internal static AFX_MSGMAP* yoy() {
+    internal static AFX_MSGMAP* TableViewGetThisMessageMap() {
         if (tableToolViewMessageMap == null) {
             tableToolViewMessageMap = MessageMap(
                 WM_SIZE, (nint)(delegate*<CmxwTableToolView*, uint, int, int, void>)&OnSize,
@@ -35,11 +35,11 @@ unsafe partial class Module1 {
         return tableToolViewMessageMap;
     }
 
-    internal static void ypp(CmxwTableToolView* view) {
+    internal static void TableViewFitControl(CmxwTableToolView* view) {
         FitViewControl(view, ChannelViewControlOffset);
     }
 
-    internal static void yqw(CmxwTableToolView* view) {
+    internal static void TableViewRedraw(CmxwTableToolView* view) {
         WindowOf((CWnd*)view).Refresh();
     }
 

@@ -30,7 +30,7 @@ internal unsafe struct CmxwToolboxToolView
 
         internal void OnActivateMe(object sender, EventArgs e)
         {
-            global::Module1.xrf(m_p_native_target, null);
+            global::Module1.ToolboxViewOnSetFocus(m_p_native_target, null);
         }
     }
 }
@@ -48,17 +48,17 @@ internal unsafe struct CmxwEventView
 
         internal void OnGoToItem(object sender, long id)
         {
-            global::Module1.xyb(m_p_native_target, sender, id);
+            global::Module1.EventViewOnGoToItem(m_p_native_target, sender, id);
         }
 
         internal void OnViewCleared(object sender, EventArgs e)
         {
-            global::Module1.xyc(m_p_native_target, sender, e);
+            global::Module1.EventViewOnViewCleared(m_p_native_target, sender, e);
         }
 
         internal void OnItemDoubleClicked(object sender, EventArgs e)
         {
-            global::Module1.xyn(m_p_native_target);
+            global::Module1.EventViewGoToSource(m_p_native_target);
         }
     }
 }
@@ -76,104 +76,104 @@ internal partial class Module1
     private static unsafe AFX_MSGMAP* toolboxToolViewMessageMap;
     private static unsafe AFX_MSGMAP* eventViewMessageMap;
 
-    internal static unsafe bad* xnx(IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe bad* CreateBadViews(IUnknown* outer, IUnknown** toolViews)
     {
         bad* ptr = (bad*)global::Module1.@new(ToolViewsSize);
         *toolViews = (IUnknown*)ptr;
         return ptr;
     }
 
-    internal static unsafe bbs* xuf(IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe bbs* CreateBbsViews(IUnknown* outer, IUnknown** toolViews)
     {
         bbs* ptr = (bbs*)global::Module1.@new(ToolViewsSize);
         *toolViews = (IUnknown*)ptr;
         return ptr;
     }
 
-    internal static unsafe AFX_MSGMAP* xqv()
+    internal static unsafe AFX_MSGMAP* ToolboxViewGetThisMessageMap()
     {
         if (toolboxToolViewMessageMap == null)
         {
             toolboxToolViewMessageMap = global::Module1.MessageMap(
-                WM_SIZE, (nint)(delegate*<CmxwToolboxToolView*, uint, int, int, void>)(&global::Module1.xrd),
-                WM_SETFOCUS, (nint)(delegate*<CmxwToolboxToolView*, CWnd*, void>)(&global::Module1.xrf),
-                WM_ERASEBKGND, (nint)(delegate*<CmxwToolboxToolView*, CDC*, int>)(&global::Module1.xrc),
-                WM_DESTROY, (nint)(delegate*<CmxwToolboxToolView*, void>)(&global::Module1.xrg));
+                WM_SIZE, (nint)(delegate*<CmxwToolboxToolView*, uint, int, int, void>)(&global::Module1.ToolboxViewOnSize),
+                WM_SETFOCUS, (nint)(delegate*<CmxwToolboxToolView*, CWnd*, void>)(&global::Module1.ToolboxViewOnSetFocus),
+                WM_ERASEBKGND, (nint)(delegate*<CmxwToolboxToolView*, CDC*, int>)(&global::Module1.ToolboxViewEraseBackground),
+                WM_DESTROY, (nint)(delegate*<CmxwToolboxToolView*, void>)(&global::Module1.ToolboxViewOnDestroy));
         }
         return toolboxToolViewMessageMap;
     }
 
-    internal static unsafe AFX_MSGMAP* xxh()
+    internal static unsafe AFX_MSGMAP* EventViewGetThisMessageMap()
     {
         if (eventViewMessageMap == null)
         {
             eventViewMessageMap = global::Module1.MessageMap(
-                WM_SIZE, (nint)(delegate*<CmxwEventView*, uint, int, int, void>)(&global::Module1.xxp),
-                WM_SETFOCUS, (nint)(delegate*<CmxwEventView*, CWnd*, void>)(&global::Module1.xxr),
-                WM_ERASEBKGND, (nint)(delegate*<CmxwEventView*, CDC*, int>)(&global::Module1.xxo),
-                WM_DESTROY, (nint)(delegate*<CmxwEventView*, void>)(&global::Module1.xxs));
+                WM_SIZE, (nint)(delegate*<CmxwEventView*, uint, int, int, void>)(&global::Module1.EventViewOnSize),
+                WM_SETFOCUS, (nint)(delegate*<CmxwEventView*, CWnd*, void>)(&global::Module1.EventViewOnSetFocus),
+                WM_ERASEBKGND, (nint)(delegate*<CmxwEventView*, CDC*, int>)(&global::Module1.EventViewEraseBackground),
+                WM_DESTROY, (nint)(delegate*<CmxwEventView*, void>)(&global::Module1.EventViewOnDestroy));
         }
         return eventViewMessageMap;
     }
 
-    internal static unsafe void xrh(CmxwToolboxToolView* d)
+    internal static unsafe void ToolboxViewFitControl(CmxwToolboxToolView* d)
     {
         global::Module1.FitViewControl(d, ToolboxControlOffset);
     }
 
-    internal static unsafe void xxu(CmxwEventView* d)
+    internal static unsafe void EventViewFitControl(CmxwEventView* d)
     {
         global::Module1.FitViewControl(d, EventViewerControlOffset);
     }
 
-    internal static unsafe void xtr(CmxwBaseEventViewer* d)
+    internal static unsafe void BaseEventViewerInitialize(CmxwBaseEventViewer* d)
     {
         global::Module1.zjv((CmxwTool*)d);
     }
 
-    internal static unsafe void xub(CmxwBaseEventViewer* d, uint id)
+    internal static unsafe void BaseEventViewerUpdateCommandUI(CmxwBaseEventViewer* d, uint id)
     {
         global::Module1.UpdateCommandUI((CmxwTool*)d, id);
     }
 
-    internal static unsafe void xyc(CmxwEventView* d, object sender, EventArgs e)
+    internal static unsafe void EventViewOnViewCleared(CmxwEventView* d, object sender, EventArgs e)
     {
     }
 
     internal static unsafe CmxwToolboxToolView* CreateToolboxToolView(CmxwToolboxTool** tool, ImxwToolViewsContainer* container, int parentWindow)
     {
         *tool = (CmxwToolboxTool*)global::Module1.@new(ToolboxToolSize);
-        global::Module1.xnq(*tool);
+        global::Module1.ToolboxToolInitialize(*tool);
         IUnknown* views;
-        global::Module1.xnt((CmxwToolboxTool*)((nint)(*tool) + 4), container, null, &views);
+        global::Module1.ToolboxToolCreateViews((CmxwToolboxTool*)((nint)(*tool) + 4), container, null, &views);
         CmxwToolboxToolView* view = (CmxwToolboxToolView*)global::Module1.@new(ToolboxToolViewSize);
-        global::Module1.CreateViewWindow((CWnd*)view, global::Module1.xqu(view), parentWindow);
+        global::Module1.CreateViewWindow((CWnd*)view, global::Module1.ToolboxViewGetMessageMap(view), parentWindow);
         global::Module1.CreateManagedControl((CWnd*)((nint)view + ToolboxControlOffset), new Toolbox(), (CWnd*)view);
         global::Module1.RegisterDragDrop(*(int*)((nint)view + 32));
         global::Module1.InitDelegateMap((void*)((nint)view + 140));
         Toolbox control = (Toolbox)global::Module1.tvp((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 288)));
-        control.ActivateMe += new EventHandler(global::Module1.xrl((msclr.delegate_map.@internal.bab*)((nint)view + 140), view).OnActivateMe);
+        control.ActivateMe += new EventHandler(global::Module1.GetToolboxViewProxy((msclr.delegate_map.@internal.bab*)((nint)view + 140), view).OnActivateMe);
         return view;
     }
 
     internal static unsafe CmxwEventView* CreateEventView(CmxwEventViewer** tool, ImxwToolViewsContainer* container, int parentWindow, int mainViewer)
     {
         *tool = (CmxwEventViewer*)global::Module1.@new(EventViewerToolSize);
-        global::Module1.yck(*tool);
+        global::Module1.EventViewerInitialize(*tool);
         IUnknown* views;
-        global::Module1.xtt((CmxwBaseEventViewer*)((nint)(*tool) + 4), container, null, &views);
+        global::Module1.BaseEventViewerCreateViews((CmxwBaseEventViewer*)((nint)(*tool) + 4), container, null, &views);
         CmxwEventView* view = (CmxwEventView*)global::Module1.@new(EventViewSize);
-        global::Module1.CreateViewWindow((CWnd*)view, global::Module1.xxg(view), parentWindow);
+        global::Module1.CreateViewWindow((CWnd*)view, global::Module1.EventViewGetMessageMap(view), parentWindow);
         global::Module1.CreateManagedControl((CWnd*)((nint)view + EventViewerControlOffset), new EventViewer(), (CWnd*)view);
         *(int*)((nint)view + 152) = mainViewer;
         global::Module1.InitDelegateMap((void*)((nint)view + 140));
         msclr.delegate_map.@internal.bbq* map = (msclr.delegate_map.@internal.bbq*)((nint)view + 140);
         EventViewer control = (EventViewer)global::Module1.tvp((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 296)));
-        control.GoToItemSource += new EventItem.GoToEventSourceHandler(global::Module1.xza(map, view).OnGoToItem);
-        control.ViewCleared += new EventHandler(global::Module1.xza(map, view).OnViewCleared);
-        control.ItemDoubleClicked += new EventHandler(global::Module1.xza(map, view).OnItemDoubleClicked);
+        control.GoToItemSource += new EventItem.GoToEventSourceHandler(global::Module1.GetEventViewProxy(map, view).OnGoToItem);
+        control.ViewCleared += new EventHandler(global::Module1.GetEventViewProxy(map, view).OnViewCleared);
+        control.ItemDoubleClicked += new EventHandler(global::Module1.GetEventViewProxy(map, view).OnItemDoubleClicked);
         *(sbyte*)((nint)view + 304) = 1;
-        global::Module1.xtv((CmxwBaseEventViewer*)(*tool), view);
+        global::Module1.BaseEventViewerSetView((CmxwBaseEventViewer*)(*tool), view);
         return view;
     }
 }

@@ -73,55 +73,55 @@ internal partial class Module1
         global::Module1._atexit_m((delegate*<void>)(&global::Module1.xnl));
     }
 
-    internal static unsafe int xnp(CmxwToolboxTool* d)
+    internal static unsafe int ToolboxToolInitNew(CmxwToolboxTool* d)
     {
         global::Module1.zju((CmxwTool*)d);
         return 0;
     }
 
-    internal static unsafe int xnq(CmxwToolboxTool* d)
+    internal static unsafe int ToolboxToolInitialize(CmxwToolboxTool* d)
     {
         global::Module1.zjv((CmxwTool*)d);
         return 0;
     }
 
-    internal static unsafe int xnr(CmxwToolboxTool* d, IniStream* storage)
+    internal static unsafe int ToolboxToolSaveSettings(CmxwToolboxTool* d, IniStream* storage)
     {
         global::Module1.zjw((CmxwTool*)d, storage);
         return 0;
     }
 
-    internal static unsafe int xns(CmxwToolboxTool* d, IniStream* storage)
+    internal static unsafe int ToolboxToolLoadSettings(CmxwToolboxTool* d, IniStream* storage)
     {
         global::Module1.zlx((CmxwTool*)d, storage);
         return 0;
     }
 
-    internal static unsafe int xnt(CmxwToolboxTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe int ToolboxToolCreateViews(CmxwToolboxTool* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
-        bad* ptr = global::Module1.xnx(outer, toolViews);
+        bad* ptr = global::Module1.CreateBadViews(outer, toolViews);
         CmxwToolboxTool* ptr2 = (CmxwToolboxTool*)((nint)d - 4);
         global::Module1.zmd((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
         *(int*)((nint)ptr + 128) = (int)ptr2;
         return 0;
     }
 
-    internal static unsafe void xnu(CmxwToolboxTool* d, CmxwInStream* ar)
+    internal static unsafe void ToolboxToolReadStream(CmxwToolboxTool* d, CmxwInStream* ar)
     {
         global::Module1.zjx((CmxwTool*)d, ar);
     }
 
-    internal static unsafe void xnv(CmxwToolboxTool* d, CmxwOutStream* ar)
+    internal static unsafe void ToolboxToolWriteStream(CmxwToolboxTool* d, CmxwOutStream* ar)
     {
         global::Module1.zjy((CmxwTool*)d, ar);
     }
 
-    internal static unsafe int xnw(CmxwToolboxTool* d)
+    internal static unsafe int ToolboxToolCanCreateViews(CmxwToolboxTool* d)
     {
         return 1;
     }
 
-    internal static unsafe void xnz(bad* d)
+    internal static unsafe void ResetBadViews(bad* d)
     {
         *(int*)((nint)d + 132) = 0;
         *(int*)((nint)d + 104) = 0;
@@ -142,7 +142,7 @@ internal partial class Module1
         global::Module1._atexit_m((delegate*<void>)(&global::Module1.xqi));
     }
 
-    internal static unsafe int xqp(CmxwToolboxToolView* d, _mxCmdID* cmd)
+    internal static unsafe int ToolboxViewCheckCommandA(CmxwToolboxToolView* d, _mxCmdID* cmd)
     {
         if (global::Module1.zlp((CmxItemUITearoff*)d, cmd) != 0)
         {
@@ -151,7 +151,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int xqq(CmxwToolboxToolView* d, _mxCmdID* cmd)
+    internal static unsafe int ToolboxViewCheckCommandB(CmxwToolboxToolView* d, _mxCmdID* cmd)
     {
         if (global::Module1.zlo((CmxItemUITearoff*)d, cmd) != 0)
         {
@@ -160,27 +160,27 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe AFX_MSGMAP* xqu(CmxwToolboxToolView* d)
+    internal static unsafe AFX_MSGMAP* ToolboxViewGetMessageMap(CmxwToolboxToolView* d)
     {
-        return global::Module1.xqv();
+        return global::Module1.ToolboxViewGetThisMessageMap();
     }
 
-    internal static unsafe void xqy(global::Microsoft.VisualC.MFC.bal* d)
+    internal static unsafe void DestroyBalWindow(global::Microsoft.VisualC.MFC.bal* d)
     {
         global::Module1.zic((CWnd*)d);
     }
 
-    internal static unsafe int xrc(CmxwToolboxToolView* d, CDC* _dc)
+    internal static unsafe int ToolboxViewEraseBackground(CmxwToolboxToolView* d, CDC* _dc)
     {
         return 1;
     }
 
-    internal static unsafe void xrd(CmxwToolboxToolView* d, uint nType, int cx, int cy)
+    internal static unsafe void ToolboxViewOnSize(CmxwToolboxToolView* d, uint nType, int cx, int cy)
     {
-        global::Module1.xrh(d);
+        global::Module1.ToolboxViewFitControl(d);
     }
 
-    internal static unsafe void xrf(CmxwToolboxToolView* d, CWnd* __unnamed001)
+    internal static unsafe void ToolboxViewOnSetFocus(CmxwToolboxToolView* d, CWnd* __unnamed001)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 288));
         global::System.Windows.Forms.Control control = null;
@@ -191,7 +191,7 @@ internal partial class Module1
         control.Focus();
     }
 
-    internal static unsafe void xrg(CmxwToolboxToolView* d)
+    internal static unsafe void ToolboxViewOnDestroy(CmxwToolboxToolView* d)
     {
         global::Module1.RevokeDragDrop(*(int*)((nint)d + 32));
         CWnd* ptr = (CWnd*)((nint)d + 180);
@@ -203,12 +203,12 @@ internal partial class Module1
             {
                 control = global::Module1.tvp(ptr2);
             }
-            ((global::NationalInstruments.SignalExpress.Plugins.Designer.Toolbox)control).ActivateMe -= new global::System.EventHandler(global::Module1.xrl((msclr.delegate_map.@internal.bab*)((nint)d + 140), d).OnActivateMe);
+            ((global::NationalInstruments.SignalExpress.Plugins.Designer.Toolbox)control).ActivateMe -= new global::System.EventHandler(global::Module1.GetToolboxViewProxy((msclr.delegate_map.@internal.bab*)((nint)d + 140), d).OnActivateMe);
         }
         global::Module1.zia((CWnd*)d);
     }
 
-    internal static unsafe global::CmxwToolboxToolView.delegate_proxy_type xrl(msclr.delegate_map.@internal.bab* d, CmxwToolboxToolView* pNativeTarget)
+    internal static unsafe global::CmxwToolboxToolView.delegate_proxy_type GetToolboxViewProxy(msclr.delegate_map.@internal.bab* d, CmxwToolboxToolView* pNativeTarget)
     {
         global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)new global::System.IntPtr(*(int*)((nint)d + 4));
         if (gCHandle.Target == null)
@@ -228,7 +228,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xrt(bac* d)
+    internal static unsafe void FreeBacHandle(bac* d)
     {
         global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)new global::System.IntPtr(*(int*)d);
         gCHandle.Free();
@@ -370,50 +370,50 @@ internal partial class Module1
         global::Module1.ncm = global::Module1.GUID_NULL;
     }
 
-    internal static unsafe int xtt(CmxwBaseEventViewer* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
+    internal static unsafe int BaseEventViewerCreateViews(CmxwBaseEventViewer* d, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews)
     {
-        bbs* ptr = global::Module1.xuf(outer, toolViews);
+        bbs* ptr = global::Module1.CreateBbsViews(outer, toolViews);
         CmxwBaseEventViewer* ptr2 = (CmxwBaseEventViewer*)((nint)d - 4);
         global::Module1.zmd((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
         *(int*)((nint)ptr + 128) = (int)ptr2;
         return 0;
     }
 
-    internal static unsafe int xtu(CmxwBaseEventViewer* d, ImxwUpdateHint* hint)
+    internal static unsafe int BaseEventViewerOnUpdate(CmxwBaseEventViewer* d, ImxwUpdateHint* hint)
     {
         return 0;
     }
 
-    internal static unsafe void xtv(CmxwBaseEventViewer* d, CmxwEventView* view)
+    internal static unsafe void BaseEventViewerSetView(CmxwBaseEventViewer* d, CmxwEventView* view)
     {
         *(int*)((nint)d + 52) = (int)view;
     }
 
-    internal static unsafe void xtw(CmxwBaseEventViewer* d)
+    internal static unsafe void BaseEventViewerClearLog(CmxwBaseEventViewer* d)
     {
         uint num = (uint)(*(int*)((nint)d + 52));
         if (num != 0)
         {
-            global::Module1.xxv((CmxwEventView*)num);
+            global::Module1.EventViewClear((CmxwEventView*)num);
         }
-        global::Module1.xub(d, 219u);
+        global::Module1.BaseEventViewerUpdateCommandUI(d, 219u);
     }
 
-    internal static unsafe void xtx(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool visible)
+    internal static unsafe void BaseEventViewerOnVisibleChanged(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool visible)
     {
         if (visible)
         {
-            global::Module1.xub(d, 219u);
+            global::Module1.BaseEventViewerUpdateCommandUI(d, 219u);
         }
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool xty(CmxwBaseEventViewer* d)
+    internal static unsafe bool BaseEventViewerCanClear(CmxwBaseEventViewer* d)
     {
         uint num = (uint)(*(int*)((nint)d + 52));
         if (num != 0)
         {
-            return global::Module1.xya((CmxwEventView*)num);
+            return global::Module1.EventViewCanClear((CmxwEventView*)num);
         }
         return false;
     }
@@ -422,21 +422,21 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe int xuc(CmxwBaseEventViewer* d)
+    internal static unsafe int BaseEventViewerCanCreateViews(CmxwBaseEventViewer* d)
     {
         return 1;
     }
 
-    internal static unsafe void xue(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool show)
+    internal static unsafe void BaseEventViewerShowSummary(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool show)
     {
         uint num = (uint)(*(int*)((nint)d + 52));
         if (num != 0)
         {
-            global::Module1.xyy((CmxwEventView*)num, show);
+            global::Module1.EventViewShowSummary((CmxwEventView*)num, show);
         }
     }
 
-    internal static unsafe void xuh(bbs* d)
+    internal static unsafe void ResetBbsViews(bbs* d)
     {
         *(int*)((nint)d + 132) = 0;
         *(int*)((nint)d + 104) = 0;
@@ -462,7 +462,7 @@ internal partial class Module1
         global::Module1.ngk = global::Module1.xwz();
     }
 
-    internal static unsafe int xxb(CmxwEventView* d, _mxCmdID* cmd)
+    internal static unsafe int EventViewCheckCommandA(CmxwEventView* d, _mxCmdID* cmd)
     {
         if (global::Module1.zlp((CmxItemUITearoff*)d, cmd) != 0)
         {
@@ -471,7 +471,7 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe int xxc(CmxwEventView* d, _mxCmdID* cmd)
+    internal static unsafe int EventViewCheckCommandB(CmxwEventView* d, _mxCmdID* cmd)
     {
         if (global::Module1.zlo((CmxItemUITearoff*)d, cmd) != 0)
         {
@@ -480,27 +480,27 @@ internal partial class Module1
         return 0;
     }
 
-    internal static unsafe AFX_MSGMAP* xxg(CmxwEventView* d)
+    internal static unsafe AFX_MSGMAP* EventViewGetMessageMap(CmxwEventView* d)
     {
-        return global::Module1.xxh();
+        return global::Module1.EventViewGetThisMessageMap();
     }
 
-    internal static unsafe void xxk(global::Microsoft.VisualC.MFC.bch* d)
+    internal static unsafe void DestroyBchWindow(global::Microsoft.VisualC.MFC.bch* d)
     {
         global::Module1.zic((CWnd*)d);
     }
 
-    internal static unsafe int xxo(CmxwEventView* d, CDC* _dc)
+    internal static unsafe int EventViewEraseBackground(CmxwEventView* d, CDC* _dc)
     {
         return 1;
     }
 
-    internal static unsafe void xxp(CmxwEventView* d, uint nType, int cx, int cy)
+    internal static unsafe void EventViewOnSize(CmxwEventView* d, uint nType, int cx, int cy)
     {
-        global::Module1.xxu(d);
+        global::Module1.EventViewFitControl(d);
     }
 
-    internal static unsafe void xxr(CmxwEventView* d, CWnd* __unnamed001)
+    internal static unsafe void EventViewOnSetFocus(CmxwEventView* d, CWnd* __unnamed001)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -511,7 +511,7 @@ internal partial class Module1
         control.Focus();
     }
 
-    internal static unsafe void xxs(CmxwEventView* d)
+    internal static unsafe void EventViewOnDestroy(CmxwEventView* d)
     {
         CmxwEventView* pNativeTarget = (CmxwEventView*)((nint)d + 140);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
@@ -520,25 +520,25 @@ internal partial class Module1
         {
             control = global::Module1.tvp(ptr);
         }
-        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).GoToItemSource -= new global::NationalInstruments.SignalExpress.Plugins.EventItem.GoToEventSourceHandler(global::Module1.xza((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnGoToItem);
+        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).GoToItemSource -= new global::NationalInstruments.SignalExpress.Plugins.EventItem.GoToEventSourceHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnGoToItem);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr2 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control2 = null;
         if (ptr2 != null)
         {
             control2 = global::Module1.tvp(ptr2);
         }
-        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewCleared -= new global::System.EventHandler(global::Module1.xza((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnViewCleared);
+        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewCleared -= new global::System.EventHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnViewCleared);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr3 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control3 = null;
         if (ptr3 != null)
         {
             control3 = global::Module1.tvp(ptr3);
         }
-        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control3).ItemDoubleClicked -= new global::System.EventHandler(global::Module1.xza((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnItemDoubleClicked);
+        ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control3).ItemDoubleClicked -= new global::System.EventHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnItemDoubleClicked);
         global::Module1.zia((CWnd*)d);
     }
 
-    internal static unsafe void xxv(CmxwEventView* d)
+    internal static unsafe void EventViewClear(CmxwEventView* d)
     {
         if (*(sbyte*)((nint)d + 304) != 0)
         {
@@ -552,7 +552,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xxw(CmxwEventView* d, uint logSize)
+    internal static unsafe void EventViewSetLogSize(CmxwEventView* d, uint logSize)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -571,17 +571,17 @@ internal partial class Module1
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static unsafe bool xya(CmxwEventView* d)
+    internal static unsafe bool EventViewCanClear(CmxwEventView* d)
     {
         return *(sbyte*)((nint)d + 304) != 0;
     }
 
-    internal static unsafe void xyb(CmxwEventView* d, object sender, long id)
+    internal static unsafe void EventViewOnGoToItem(CmxwEventView* d, object sender, long id)
     {
         global::Module1.GoToItem(*(int*)((nint)d + 152), (int)id);
     }
 
-    internal static unsafe void xyf(CmxwEventView* d)
+    internal static unsafe void EventViewToggleClearLog(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -601,7 +601,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyg(CmxwEventView* d)
+    internal static unsafe void EventViewToggleErrors(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -621,7 +621,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyh(CmxwEventView* d)
+    internal static unsafe void EventViewToggleWarnings(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -641,7 +641,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyi(CmxwEventView* d)
+    internal static unsafe void EventViewToggleNotifications(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -661,7 +661,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyj(CmxwEventView* d)
+    internal static unsafe void EventViewToggleLogCleared(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -681,7 +681,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyk(CmxwEventView* d)
+    internal static unsafe void EventViewToggleStatus(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -701,7 +701,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xym(CmxwEventView* d)
+    internal static unsafe void EventViewShowProperties(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -721,7 +721,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyn(CmxwEventView* d)
+    internal static unsafe void EventViewGoToSource(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -747,7 +747,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void xyo(CmxwEventView* d)
+    internal static unsafe void EventViewToggleSummary(CmxwEventView* d)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -765,7 +765,7 @@ internal partial class Module1
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ShowSummary = b != 0;
     }
 
-    internal static unsafe void xyy(CmxwEventView* d, [MarshalAs(UnmanagedType.U1)] bool show)
+    internal static unsafe void EventViewShowSummary(CmxwEventView* d, [MarshalAs(UnmanagedType.U1)] bool show)
     {
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control = null;
@@ -785,7 +785,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe global::CmxwEventView.delegate_proxy_type xza(msclr.delegate_map.@internal.bbq* d, CmxwEventView* pNativeTarget)
+    internal static unsafe global::CmxwEventView.delegate_proxy_type GetEventViewProxy(msclr.delegate_map.@internal.bbq* d, CmxwEventView* pNativeTarget)
     {
         global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)new global::System.IntPtr(*(int*)((nint)d + 4));
         if (gCHandle.Target == null)
@@ -805,7 +805,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void xzj(bbr* d)
+    internal static unsafe void FreeBbrHandle(bbr* d)
     {
         global::System.Runtime.InteropServices.GCHandle gCHandle = (global::System.Runtime.InteropServices.GCHandle)new global::System.IntPtr(*(int*)d);
         gCHandle.Free();
@@ -972,9 +972,9 @@ internal partial class Module1
         global::Module1._atexit_m((delegate*<void>)(&global::Module1.ycg));
     }
 
-    internal static unsafe int yck(CmxwEventViewer* d)
+    internal static unsafe int EventViewerInitialize(CmxwEventViewer* d)
     {
-        global::Module1.xtr((CmxwBaseEventViewer*)d);
+        global::Module1.BaseEventViewerInitialize((CmxwBaseEventViewer*)d);
         return 0;
     }
 

@@ -71,7 +71,7 @@ public unsafe class DesignerToolViewsTests
             toolbox.OnUserClick(toolbox, EventArgs.Empty);
             Assert.True(toolbox.Focused);
             other.Focus();
-            Module1.xrg(view);
+            Module1.ToolboxViewOnDestroy(view);
             toolbox.OnUserClick(toolbox, EventArgs.Empty);
 
             Assert.False(toolbox.Focused);

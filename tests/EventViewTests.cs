@@ -43,13 +43,13 @@ public unsafe class EventViewTests
             Module1.UpdatedCommand = 0;
 
             *(sbyte*)((nint)view + 304) = 0;
-            Module1.xtw((CmxwBaseEventViewer*)tool);
+            Module1.BaseEventViewerClearLog((CmxwBaseEventViewer*)tool);
             Assert.Equal(3, Listed(viewer).Length);
             Assert.Equal(219u, Module1.UpdatedCommand);
-            Assert.False(Module1.xty((CmxwBaseEventViewer*)tool));
+            Assert.False(Module1.BaseEventViewerCanClear((CmxwBaseEventViewer*)tool));
 
             *(sbyte*)((nint)view + 304) = 1;
-            Module1.xtw((CmxwBaseEventViewer*)tool);
+            Module1.BaseEventViewerClearLog((CmxwBaseEventViewer*)tool);
             Assert.Empty(Listed(viewer));
             Assert.Equal((nint)tool, Module1.UpdatedTool);
         }
@@ -64,7 +64,7 @@ public unsafe class EventViewTests
             CmxwEventView* view = Module1.CreateEventView(&tool, null, host.Handle, MainViewer);
             EventViewer viewer = ViewerWithEvents(view);
 
-            Module1.xxw(view, 2);
+            Module1.EventViewSetLogSize(view, 2);
 
             Assert.Equal(2, viewer.LogSize);
             Assert.Equal(new[] { "overflow", "no device" }, Listed(viewer));
@@ -83,8 +83,8 @@ public unsafe class EventViewTests
             nint at = (nint)view;
             Action[] filters =
             {
-                () => Module1.xyf((CmxwEventView*)at), () => Module1.xyg((CmxwEventView*)at), () => Module1.xyh((CmxwEventView*)at),
-                () => Module1.xyi((CmxwEventView*)at), () => Module1.xyj((CmxwEventView*)at), () => Module1.xyk((CmxwEventView*)at)
+                () => Module1.EventViewToggleClearLog((CmxwEventView*)at), () => Module1.EventViewToggleErrors((CmxwEventView*)at), () => Module1.EventViewToggleWarnings((CmxwEventView*)at),
+                () => Module1.EventViewToggleNotifications((CmxwEventView*)at), () => Module1.EventViewToggleLogCleared((CmxwEventView*)at), () => Module1.EventViewToggleStatus((CmxwEventView*)at)
             };
             EventType[] types = { EventType.ClearLog, EventType.Errors, EventType.Warnings, EventType.Notifications, EventType.LogCleared, EventType.Status };
 
@@ -95,7 +95,7 @@ public unsafe class EventViewTests
                 filters[i]();
                 Assert.Equal(all, viewer.ViewOnly);
             }
-            Module1.xyg(view);
+            Module1.EventViewToggleErrors(view);
             Assert.Equal(new[] { "loaded", "overflow" }, Listed(viewer));
         }
     }
@@ -109,13 +109,13 @@ public unsafe class EventViewTests
             CmxwEventView* view = Module1.CreateEventView(&tool, null, host.Handle, MainViewer);
             EventViewer viewer = ViewerOf(view);
 
-            Module1.xyo(view);
+            Module1.EventViewToggleSummary(view);
             Assert.True(viewer.ShowSummary);
-            Module1.xyo(view);
+            Module1.EventViewToggleSummary(view);
             Assert.False(viewer.ShowSummary);
-            Module1.xue((CmxwBaseEventViewer*)tool, true);
+            Module1.BaseEventViewerShowSummary((CmxwBaseEventViewer*)tool, true);
             Assert.True(viewer.ShowSummary);
-            Module1.xyy(view, false);
+            Module1.EventViewShowSummary(view, false);
             Assert.False(viewer.ShowSummary);
         }
     }
@@ -130,10 +130,10 @@ public unsafe class EventViewTests
             EventViewer viewer = ViewerWithEvents(view);
             Module1.GoToItem(0, 0);
 
-            Module1.xyn(view);
+            Module1.EventViewGoToSource(view);
             Assert.Equal(0, Module1.GoToItemStep);
             ListOf(viewer).Items[2].Selected = true;
-            Module1.xyn(view);
+            Module1.EventViewGoToSource(view);
 
             Assert.Equal(MainViewer, Module1.GoToItemViewer);
             Assert.Equal(42, Module1.GoToItemStep);
@@ -157,7 +157,7 @@ public unsafe class EventViewTests
             viewer.OnListDoubleClick(viewer, EventArgs.Empty);
             Assert.Equal(42, Module1.GoToItemStep);
 
-            Module1.xxs(view);
+            Module1.EventViewOnDestroy(view);
             Module1.GoToItem(0, 0);
             viewer.OnGoToSource(viewer, EventArgs.Empty);
             viewer.OnListDoubleClick(viewer, EventArgs.Empty);
@@ -181,7 +181,7 @@ public unsafe class EventViewTests
                 dialog.Close();
             });
 
-            Module1.xym(view);
+            Module1.EventViewShowProperties(view);
 
             Assert.Equal("overflow", ((EventItem)shown).Text);
         }

@@ -31,7 +31,7 @@ public unsafe class ToolViewsTests
             Assert.Same(host.Window, Host.WindowOf(eventView).Parent);
             Assert.True(*(CmxwTableToolView**)((nint)table + 52) == tableView);
             Assert.Equal((int)eventView, *(int*)((nint)events + 52));
-            Assert.True(Module1.xty((CmxwBaseEventViewer*)events));
+            Assert.True(Module1.BaseEventViewerCanClear((CmxwBaseEventViewer*)events));
             Assert.Equal(1, *(int*)((nint)properties + 8));
             Assert.Equal(1, *(int*)((nint)toolbox + 8));
             Assert.Equal(1, *(int*)((nint)events + 8));
