@@ -30,7 +30,7 @@ internal unsafe partial class Module1
     {
         if (*(void**)d != null)
         {
-            zfu((_Container_base0*)d);
+            _Orphan_all((_Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d              = 0;
@@ -57,19 +57,19 @@ internal unsafe partial class Module1
     {
         if ((*(uint*)((byte*)d + 64) & 1u) != 0u)
         {
-            if (zmv((ci*)(byte*)d) != null)
+            if (pptr((basic_streambuf*)d) != null)
             {
-                zmy((ci*)(byte*)d);
+                epptr((basic_streambuf*)d);
             }
             else
             {
-                zmw((ci*)(byte*)d);
+                egptr((basic_streambuf*)d);
             }
-            zms((ci*)(byte*)d);
-            delete(zms((ci*)(byte*)d));
+            eback((basic_streambuf*)d);
+            delete(eback((basic_streambuf*)d));
         }
-        zmx((ci*)(byte*)d, null, 0, 0);
-        zmz((ci*)(byte*)d, null, 0);
+        setg((basic_streambuf*)d, null, 0, 0);
+        setp((basic_streambuf*)d, null, 0);
         *(int*)((byte*)d + 60) = 0;
         *(int*)((byte*)d + 64) &= -2;
     }
@@ -239,7 +239,7 @@ internal unsafe partial class Module1
     }
     internal static int QueryInterfaceAvc(avc* d, _GUID* iid, void** ppvObject)
     {
-        return uec((CmxFloatingPopupMenu*)(byte*)d, iid, ppvObject);
+        return QueryInterface((CmxFloatingPopupMenu*)(byte*)d, iid, ppvObject);
     }
     internal static int AvcNamesStub(avc* d, uint e, char** h, uint* i)
     {
@@ -251,7 +251,7 @@ internal unsafe partial class Module1
     }
     internal static void ConstructAtfCopy(auk* _Alval, atf* _Pdest, atf* _Src)
     {
-        wub(_Alval, _Pdest, _Src);
+        construct(_Alval, _Pdest, _Src);
     }
     internal static void ResetLxiGuid()
     {
@@ -293,7 +293,7 @@ internal unsafe partial class Module1
     {
         if (*(void**)d != null)
         {
-            zfu((_Container_base0*)d);
+            _Orphan_all((_Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d              = 0;
@@ -408,12 +408,12 @@ internal unsafe partial class Module1
     }
     internal static int DesignerToolStorageA(CmxwDesignerTool* d, IniStream* storage)
     {
-        zjw((CmxwTool*)d, storage);
+        SaveSettings((CmxwTool*)d, storage);
         return 0;
     }
     internal static int DesignerToolStorageB(CmxwDesignerTool* d, IniStream* storage)
     {
-        zlx((CmxwTool*)d, storage);
+        LoadSettings((CmxwTool*)d, storage);
         return 0;
     }
     internal static int DesignerToolCreateViews(CmxwDesignerTool* d, ImxwToolViewsContainer* container,
@@ -422,7 +422,7 @@ internal unsafe partial class Module1
         awr*               awrPtr2 = CreateAwrViews(outer, toolViews);
         CmxwDesignerTool* cmxwDesignerToolPtr = ((CmxwDesignerTool*)((byte*)d - 4));
 
-        zmd((CmxwToolViews*)awrPtr2, (CmxwTool*)cmxwDesignerToolPtr, container);
+        InitToolViews((CmxwToolViews*)awrPtr2, (CmxwTool*)cmxwDesignerToolPtr, container);
         *(int*)((byte*)awrPtr2 + 128) = (int)cmxwDesignerToolPtr;
 
         return 0;
@@ -469,7 +469,7 @@ internal unsafe partial class Module1
     }
     internal static void DestroyAxjWindow(axj* d)
     {
-        zic((CWnd*)d);
+        CWndDestructor((CWnd*)d);
     }
     internal static int DesignerViewEraseBackground(CmxwDesignerToolView* d, CDC* _dc)
     {
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
     {
         if (*(void**)d != null)
         {
-            zfu((_Container_base0*)d);
+            _Orphan_all((_Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d              = 0;
@@ -759,7 +759,7 @@ internal unsafe partial class Module1
     }
     internal static void ConstructAxiCopy(axx* _Alval, axi* _Pdest, axi* _Src)
     {
-        xgs(_Alval, _Pdest, _Src);
+        construct(_Alval, _Pdest, _Src);
     }
     internal static void ResetMniGuid()
     {
@@ -771,17 +771,17 @@ internal unsafe partial class Module1
     }
     internal static int PropertiesToolInitialize(CmxwPropertiesTool* d)
     {
-        zjv((CmxwTool*)d);
+        Initialize((CmxwTool*)d);
         return 0;
     }
     internal static int PropertiesToolStorageA(CmxwPropertiesTool* d, IniStream* storage)
     {
-        zjw((CmxwTool*)d, storage);
+        SaveSettings((CmxwTool*)d, storage);
         return 0;
     }
     internal static int PropertiesToolStorageB(CmxwPropertiesTool* d, IniStream* storage)
     {
-        zlx((CmxwTool*)d, storage);
+        LoadSettings((CmxwTool*)d, storage);
         return 0;
     }
     internal static int PropertiesToolCreateViews(CmxwPropertiesTool* d, ImxwToolViewsContainer* container,
@@ -790,18 +790,18 @@ internal unsafe partial class Module1
         ayq*               ayqPtr2 = CreateAyqViews(outer, toolViews);
         CmxwPropertiesTool* cmxwPropertiesToolPtr = ((CmxwPropertiesTool*)((byte*)d - 4));
 
-        zmd((CmxwToolViews*)ayqPtr2, (CmxwTool*)cmxwPropertiesToolPtr, container);
+        InitToolViews((CmxwToolViews*)ayqPtr2, (CmxwTool*)cmxwPropertiesToolPtr, container);
         *(int*)((byte*)ayqPtr2 + 128) = (int)cmxwPropertiesToolPtr;
 
         return 0;
     }
     internal static void PropertiesToolReadStream(CmxwPropertiesTool* d, CmxwInStream* ar)
     {
-        zjx((CmxwTool*)d, ar);
+        ReadStream((CmxwTool*)d, ar);
     }
     internal static void PropertiesToolWriteStream(CmxwPropertiesTool* d, CmxwOutStream* ar)
     {
-        zjy((CmxwTool*)d, ar);
+        WriteStream((CmxwTool*)d, ar);
     }
     internal static int PropertiesToolDefaultTrue(CmxwPropertiesTool* d)
     {
@@ -869,7 +869,7 @@ internal unsafe partial class Module1
     }
     internal static void DestroyAyyWindow(ayy* d)
     {
-        zic((CWnd*)d);
+        CWndDestructor((CWnd*)d);
     }
     internal static int PropertiesViewEraseBackground(CmxwPropertiesToolView* d, CDC* _dc)
     {
@@ -894,7 +894,7 @@ internal unsafe partial class Module1
     internal static void PropertiesViewOnDestroy(CmxwPropertiesToolView* d)
     {
         RevokeDragDrop(*(void**)((byte*)d + 32));
-        zia((CWnd*)d);
+        OnDestroy((CWnd*)d);
     }
     internal static void PropertiesViewNoOp(CmxwPropertiesToolView* d)
     {
@@ -915,7 +915,7 @@ internal unsafe partial class Module1
     {
         if (*(void**)d != null)
         {
-            zfu((_Container_base0*)d);
+            _Orphan_all((_Container_base0*)d);
             delete(*(void**)d);
         }
         *(int*)d              = 0;

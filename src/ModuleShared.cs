@@ -20,7 +20,7 @@ internal unsafe partial class Module1
         if (WindowOf(control) != null)
         {
             Size size = WindowOf((CWnd*)view).ClientSize;
-            zou(control, 0, 0, 0, size.Width, size.Height, SWP_NOZORDER | SWP_NOACTIVATE);
+            SetWindowPos(control, 0, 0, 0, size.Width, size.Height, SWP_NOZORDER | SWP_NOACTIVATE);
         }
     }
 

@@ -23,7 +23,7 @@ unsafe partial class Module1 {
     }
 
     internal static int QueryInterface(bek* source, _GUID* iid, void** ppvObject) {
-        return yeb((CmxwAsyncJob*)source, iid, ppvObject);
+        return QueryInterface((CmxwAsyncJob*)source, iid, ppvObject);
     }
 
     internal static int GetStrings(bek* source, uint count, char** strings, uint* returned) {
@@ -49,7 +49,7 @@ unsafe partial class Module1 {
     internal static int CreateToolViews(CmxwTableTool* tool, ImxwToolViewsContainer* container, IUnknown* outer, IUnknown** toolViews) {
         bfu* views = CreateBfuViews(outer, toolViews);
         CmxwTableTool* owner = (CmxwTableTool*)((nint)tool - TableToolInterfaceOffset);
-        zmd((CmxwToolViews*)views, (CmxwTool*)owner, container);
+        InitToolViews((CmxwToolViews*)views, (CmxwTool*)owner, container);
         *(CmxwTableTool**)((nint)views + ToolViewsOwnerOffset) = owner;
         return 0;
     }
@@ -158,7 +158,7 @@ unsafe partial class Module1 {
     }
 
     internal static int OnResetSize(CmxwTableToolView* view, uint wParam, int lParam) {
-        zou((CWnd*)view, 0, 0, 0, DefaultViewSize, DefaultViewSize, NoMoveNoZOrderNoActivate);
+        SetWindowPos((CWnd*)view, 0, 0, 0, DefaultViewSize, DefaultViewSize, NoMoveNoZOrderNoActivate);
         return 1;
     }
 }

@@ -128,7 +128,7 @@ internal partial class Module1
 
     internal static unsafe void BaseEventViewerInitialize(CmxwBaseEventViewer* d)
     {
-        global::Module1.zjv((CmxwTool*)d);
+        global::Module1.Initialize((CmxwTool*)d);
     }
 
     internal static unsafe void BaseEventViewerUpdateCommandUI(CmxwBaseEventViewer* d, uint id)

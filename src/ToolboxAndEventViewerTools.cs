@@ -75,25 +75,25 @@ internal partial class Module1
 
     internal static unsafe int ToolboxToolInitNew(CmxwToolboxTool* d)
     {
-        global::Module1.zju((CmxwTool*)d);
+        global::Module1.InitNew((CmxwTool*)d);
         return 0;
     }
 
     internal static unsafe int ToolboxToolInitialize(CmxwToolboxTool* d)
     {
-        global::Module1.zjv((CmxwTool*)d);
+        global::Module1.Initialize((CmxwTool*)d);
         return 0;
     }
 
     internal static unsafe int ToolboxToolSaveSettings(CmxwToolboxTool* d, IniStream* storage)
     {
-        global::Module1.zjw((CmxwTool*)d, storage);
+        global::Module1.SaveSettings((CmxwTool*)d, storage);
         return 0;
     }
 
     internal static unsafe int ToolboxToolLoadSettings(CmxwToolboxTool* d, IniStream* storage)
     {
-        global::Module1.zlx((CmxwTool*)d, storage);
+        global::Module1.LoadSettings((CmxwTool*)d, storage);
         return 0;
     }
 
@@ -101,19 +101,19 @@ internal partial class Module1
     {
         bad* ptr = global::Module1.CreateBadViews(outer, toolViews);
         CmxwToolboxTool* ptr2 = (CmxwToolboxTool*)((nint)d - 4);
-        global::Module1.zmd((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
+        global::Module1.InitToolViews((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
         *(int*)((nint)ptr + 128) = (int)ptr2;
         return 0;
     }
 
     internal static unsafe void ToolboxToolReadStream(CmxwToolboxTool* d, CmxwInStream* ar)
     {
-        global::Module1.zjx((CmxwTool*)d, ar);
+        global::Module1.ReadStream((CmxwTool*)d, ar);
     }
 
     internal static unsafe void ToolboxToolWriteStream(CmxwToolboxTool* d, CmxwOutStream* ar)
     {
-        global::Module1.zjy((CmxwTool*)d, ar);
+        global::Module1.WriteStream((CmxwTool*)d, ar);
     }
 
     internal static unsafe int ToolboxToolCanCreateViews(CmxwToolboxTool* d)
@@ -167,7 +167,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyBalWindow(global::Microsoft.VisualC.MFC.bal* d)
     {
-        global::Module1.zic((CWnd*)d);
+        global::Module1.CWndDestructor((CWnd*)d);
     }
 
     internal static unsafe int ToolboxViewEraseBackground(CmxwToolboxToolView* d, CDC* _dc)
@@ -205,7 +205,7 @@ internal partial class Module1
             }
             ((global::NationalInstruments.SignalExpress.Plugins.Designer.Toolbox)control).ActivateMe -= new global::System.EventHandler(global::Module1.GetToolboxViewProxy((msclr.delegate_map.@internal.bab*)((nint)d + 140), d).OnActivateMe);
         }
-        global::Module1.zia((CWnd*)d);
+        global::Module1.OnDestroy((CWnd*)d);
     }
 
     internal static unsafe global::CmxwToolboxToolView.delegate_proxy_type GetToolboxViewProxy(msclr.delegate_map.@internal.bab* d, CmxwToolboxToolView* pNativeTarget)
@@ -239,7 +239,7 @@ internal partial class Module1
     {
         if (*(int*)d != 0)
         {
-            global::Module1.zfu((global::std._Container_base0*)d);
+            global::Module1._Orphan_all((global::std._Container_base0*)d);
             global::Module1.delete((void*)*(int*)d);
         }
         *(int*)d = 0;
@@ -374,7 +374,7 @@ internal partial class Module1
     {
         bbs* ptr = global::Module1.CreateBbsViews(outer, toolViews);
         CmxwBaseEventViewer* ptr2 = (CmxwBaseEventViewer*)((nint)d - 4);
-        global::Module1.zmd((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
+        global::Module1.InitToolViews((CmxwToolViews*)ptr, (CmxwTool*)ptr2, container);
         *(int*)((nint)ptr + 128) = (int)ptr2;
         return 0;
     }
@@ -487,7 +487,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyBchWindow(global::Microsoft.VisualC.MFC.bch* d)
     {
-        global::Module1.zic((CWnd*)d);
+        global::Module1.CWndDestructor((CWnd*)d);
     }
 
     internal static unsafe int EventViewEraseBackground(CmxwEventView* d, CDC* _dc)
@@ -535,7 +535,7 @@ internal partial class Module1
             control3 = global::Module1.tvp(ptr3);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control3).ItemDoubleClicked -= new global::System.EventHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnItemDoubleClicked);
-        global::Module1.zia((CWnd*)d);
+        global::Module1.OnDestroy((CWnd*)d);
     }
 
     internal static unsafe void EventViewClear(CmxwEventView* d)
@@ -816,7 +816,7 @@ internal partial class Module1
     {
         if (*(int*)d != 0)
         {
-            global::Module1.zfu((global::std._Container_base0*)d);
+            global::Module1._Orphan_all((global::std._Container_base0*)d);
             global::Module1.delete((void*)*(int*)d);
         }
         *(int*)d = 0;
@@ -949,7 +949,7 @@ internal partial class Module1
 
     internal static unsafe void ybv(std.bcy* _Alval, std.bcg* _Pdest, std.bcg* _Src)
     {
-        global::Module1.yby(_Alval, _Pdest, _Src);
+        global::Module1.construct(_Alval, _Pdest, _Src);
     }
 
     internal static void yca()

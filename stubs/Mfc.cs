@@ -85,7 +85,7 @@ internal unsafe partial class Module1
     }
 
     // CWnd::SetWindowPos
-    internal static int zou(CWnd* wnd, int insertAfter, int x, int y, int cx, int cy, uint flags)
+    internal static int SetWindowPos(CWnd* wnd, int insertAfter, int x, int y, int cx, int cy, uint flags)
     {
         Control window = WindowOf(wnd);
         if ((flags & SWP_NOMOVE) == 0)
@@ -100,13 +100,13 @@ internal unsafe partial class Module1
     }
 
     // CWnd's destructor: destroys its window
-    internal static void zic(CWnd* wnd)
+    internal static void CWndDestructor(CWnd* wnd)
     {
         WindowOf(wnd)?.Dispose();
     }
 
     // CWnd::OnDestroy: the base class has nothing left to do
-    internal static void zia(CWnd* wnd) { }
+    internal static void OnDestroy(CWnd* wnd) { }
 
     private sealed class ViewWindow : Control
     {

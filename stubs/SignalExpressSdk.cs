@@ -40,43 +40,43 @@ internal unsafe partial class Module1
     internal static uint UpdatedCommand;
 
     // CmxwToolViews: keeps its tool and the host's container
-    internal static void zmd(CmxwToolViews* views, CmxwTool* tool, ImxwToolViewsContainer* container)
+    internal static void InitToolViews(CmxwToolViews* views, CmxwTool* tool, ImxwToolViewsContainer* container)
     {
         *(int*)((nint)views + ToolViewsToolOffset) = (int)tool;
         *(int*)((nint)views + ToolViewsContainerOffset) = (int)container;
     }
 
     // CmxwTool::InitNew and CmxwTool::Initialize
-    internal static int zju(CmxwTool* tool)
+    internal static int InitNew(CmxwTool* tool)
     {
-        return zjv(tool);
+        return Initialize(tool);
     }
 
-    internal static int zjv(CmxwTool* tool)
+    internal static int Initialize(CmxwTool* tool)
     {
         *(int*)((nint)tool + ToolStateOffset) = 1;
         return 0;
     }
 
     // the tool's settings to and from an IniStream, its state from and to a stream
-    internal static int zjw(CmxwTool* tool, IniStream* storage)
+    internal static int SaveSettings(CmxwTool* tool, IniStream* storage)
     {
         storage->ToolState = *(int*)((nint)tool + ToolStateOffset);
         return 0;
     }
 
-    internal static int zlx(CmxwTool* tool, IniStream* storage)
+    internal static int LoadSettings(CmxwTool* tool, IniStream* storage)
     {
         *(int*)((nint)tool + ToolStateOffset) = storage->ToolState;
         return 0;
     }
 
-    internal static void zjx(CmxwTool* tool, CmxwInStream* ar)
+    internal static void ReadStream(CmxwTool* tool, CmxwInStream* ar)
     {
         *(int*)((nint)tool + ToolStateOffset) = ar->ToolState;
     }
 
-    internal static void zjy(CmxwTool* tool, CmxwOutStream* ar)
+    internal static void WriteStream(CmxwTool* tool, CmxwOutStream* ar)
     {
         ar->ToolState = *(int*)((nint)tool + ToolStateOffset);
     }
@@ -93,12 +93,12 @@ internal unsafe partial class Module1
     }
 
     // QueryInterface of the COM base classes: the object itself for IUnknown, else E_NOINTERFACE
-    internal static int yeb(CmxwAsyncJob* job, _GUID* iid, void** ppvObject)
+    internal static int QueryInterface(CmxwAsyncJob* job, _GUID* iid, void** ppvObject)
     {
         return QueryUnknown(job, iid, ppvObject);
     }
 
-    internal static int uec(CmxFloatingPopupMenu* menu, _GUID* iid, void** ppvObject)
+    internal static int QueryInterface(CmxFloatingPopupMenu* menu, _GUID* iid, void** ppvObject)
     {
         return QueryUnknown(menu, iid, ppvObject);
     }

@@ -1,11 +1,11 @@
 // Stand-in for the MSVC standard library (std) instantiations that the module uses: the containers, their nodes,
-// allocators and iterators, basic_streambuf (ci) and the few out-of-line members the module calls.
+// allocators and iterators, basic_streambuf and the few out-of-line members the module calls.
 namespace std
 {
     internal struct _Container_base0 { }
 
     // basic_streambuf: its get area and put area
-    internal unsafe struct ci
+    internal unsafe struct basic_streambuf
     {
         internal sbyte* _Gfirst, _Gnext, _Gend, _Pfirst, _Pnext, _Pend;
     }
@@ -101,21 +101,21 @@ namespace std
 internal unsafe partial class Module1
 {
     // _Container_base0::_Orphan_all: nothing to do in a release build
-    internal static void zfu(std._Container_base0* d) { }
+    internal static void _Orphan_all(std._Container_base0* d) { }
 
-    internal static sbyte* zms(std.ci* d) => d->_Gfirst;
-    internal static sbyte* zmw(std.ci* d) => d->_Gend;
-    internal static sbyte* zmv(std.ci* d) => d->_Pnext;
-    internal static sbyte* zmy(std.ci* d) => d->_Pend;
+    internal static sbyte* eback(std.basic_streambuf* d) => d->_Gfirst;
+    internal static sbyte* egptr(std.basic_streambuf* d) => d->_Gend;
+    internal static sbyte* pptr(std.basic_streambuf* d) => d->_Pnext;
+    internal static sbyte* epptr(std.basic_streambuf* d) => d->_Pend;
 
-    internal static void zmx(std.ci* d, sbyte* first, nint next, nint last)
+    internal static void setg(std.basic_streambuf* d, sbyte* first, nint next, nint last)
     {
         d->_Gfirst = first;
         d->_Gnext = (sbyte*)next;
         d->_Gend = (sbyte*)last;
     }
 
-    internal static void zmz(std.ci* d, sbyte* first, nint last)
+    internal static void setp(std.basic_streambuf* d, sbyte* first, nint last)
     {
         d->_Pfirst = first;
         d->_Pnext = first;
@@ -123,9 +123,9 @@ internal unsafe partial class Module1
     }
 
     // allocator construct: copy the value
-    internal static void wub(std.auk* _Alval, std.atf* _Pdest, std.atf* _Src) { *_Pdest = *_Src; }
-    internal static void xgs(std.axx* _Alval, std.axi* _Pdest, std.axi* _Src) { *_Pdest = *_Src; }
-    internal static void yby(std.bcy* _Alval, std.bcg* _Pdest, std.bcg* _Src) { *_Pdest = *_Src; }
+    internal static void construct(std.auk* _Alval, std.atf* _Pdest, std.atf* _Src) { *_Pdest = *_Src; }
+    internal static void construct(std.axx* _Alval, std.axi* _Pdest, std.axi* _Src) { *_Pdest = *_Src; }
+    internal static void construct(std.bcy* _Alval, std.bcg* _Pdest, std.bcg* _Src) { *_Pdest = *_Src; }
 
     // the container's destructor: the stand-in containers hold nothing
     internal static void ydg(std.bdq* d) { }
