@@ -64,7 +64,7 @@ internal sealed unsafe class HostWindow : Form
 
     private static Control ControlOf(void* view, int siteOffset)
     {
-        return Module1.tvp(*(CWinFormsControlSite**)((nint)view + siteOffset));
+        return Module1.GetControl(*(CWinFormsControlSite**)((nint)view + siteOffset));
     }
 
     private static Control WindowOf(void* view)

@@ -486,7 +486,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr3 != null)
         {
-            item = tvp(cWinFormsControlSitePtr3);
+            item = GetControl(cWinFormsControlSitePtr3);
         }
 
         item.Focus();
@@ -496,7 +496,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr4 != null)
         {
-            item2 = tvp(cWinFormsControlSitePtr4);
+            item2 = GetControl(cWinFormsControlSitePtr4);
         }
 
         ((DesignerView)item2).DoSelect();
@@ -508,7 +508,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).ValidateState();
@@ -525,7 +525,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).GlobalInvoke(StandardCommands.Cut);
@@ -537,7 +537,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).GlobalInvoke(StandardCommands.Copy);
@@ -549,7 +549,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).GlobalInvoke(StandardCommands.Paste);
@@ -561,7 +561,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).GlobalInvoke(StandardCommands.SelectAll);
@@ -573,7 +573,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         ((DesignerView)item).GlobalInvoke(StandardCommands.Delete);
@@ -591,7 +591,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         return (DesignerView)item;
@@ -738,7 +738,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr2 != null)
         {
-            item = tvp(cWinFormsControlSitePtr2);
+            item = GetControl(cWinFormsControlSitePtr2);
         }
 
         return (DesignerView)item;
@@ -886,7 +886,7 @@ internal unsafe partial class Module1
 
         if (cWinFormsControlSitePtr3 != null)
         {
-            item = tvp(cWinFormsControlSitePtr3);
+            item = GetControl(cWinFormsControlSitePtr3);
         }
 
         item.Focus();

@@ -84,13 +84,13 @@ unsafe partial class Module1 {
             return;
         }
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         control.Focus();
     }
 
     internal static void ValidateChannelView(CmxwTableToolView* view) {
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ValidationSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).ValidateState();
     }
 
@@ -99,7 +99,7 @@ unsafe partial class Module1 {
 
     internal static int ValidateChannelViewState(CmxwTableToolView* view) {
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ValidationSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).ValidateState();
         return 0;
     }
@@ -110,7 +110,7 @@ unsafe partial class Module1 {
             return;
         }
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).SharedVarTable.AddMachine(dialog.MachineName);
     }
 
@@ -121,33 +121,33 @@ unsafe partial class Module1 {
             return;
         }
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).SharedVarTable.RemoveMachine(dialog.MachineName);
     }
 
     internal static void OnSelectViewType(CmxwTableToolView* view, uint id) {
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        ChannelView channelView = site != null ? (ChannelView)tvp(site) : null;
+        ChannelView channelView = site != null ? (ChannelView)GetControl(site) : null;
         if (id >= (uint)channelView.AvailableViewTypes.Count) {
             return;
         }
         site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        ChannelView source = site != null ? (ChannelView)tvp(site) : null;
+        ChannelView source = site != null ? (ChannelView)GetControl(site) : null;
         site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control target = site != null ? (Control)tvp(site) : null;
+        Control target = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)target).VisibleViewType = source.AvailableViewTypes[(int)id];
         TableViewRedraw(view);
     }
 
     internal static void OnExportToExcel(CmxwTableToolView* view) {
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).ExportToExcel();
     }
 
     internal static void OnImportFromExcel(CmxwTableToolView* view) {
         CWinFormsControlSite* site = *(CWinFormsControlSite**)((nint)view + ChannelViewSiteOffset);
-        Control control = site != null ? (Control)tvp(site) : null;
+        Control control = site != null ? (Control)GetControl(site) : null;
         ((ChannelView)control).ImportFromExcel();
     }
 

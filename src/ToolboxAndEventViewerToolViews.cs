@@ -151,7 +151,7 @@ internal partial class Module1
         global::Module1.CreateManagedControl((CWnd*)((nint)view + ToolboxControlOffset), new Toolbox(), (CWnd*)view);
         global::Module1.RegisterDragDrop(*(int*)((nint)view + 32));
         global::Module1.InitDelegateMap((void*)((nint)view + 140));
-        Toolbox control = (Toolbox)global::Module1.tvp((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 288)));
+        Toolbox control = (Toolbox)global::Module1.GetControl((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 288)));
         control.ActivateMe += new EventHandler(global::Module1.GetToolboxViewProxy((msclr.delegate_map.@internal.bab*)((nint)view + 140), view).OnActivateMe);
         return view;
     }
@@ -168,7 +168,7 @@ internal partial class Module1
         *(int*)((nint)view + 152) = mainViewer;
         global::Module1.InitDelegateMap((void*)((nint)view + 140));
         msclr.delegate_map.@internal.bbq* map = (msclr.delegate_map.@internal.bbq*)((nint)view + 140);
-        EventViewer control = (EventViewer)global::Module1.tvp((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 296)));
+        EventViewer control = (EventViewer)global::Module1.GetControl((global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)view + 296)));
         control.GoToItemSource += new EventItem.GoToEventSourceHandler(global::Module1.GetEventViewProxy(map, view).OnGoToItem);
         control.ViewCleared += new EventHandler(global::Module1.GetEventViewProxy(map, view).OnViewCleared);
         control.ItemDoubleClicked += new EventHandler(global::Module1.GetEventViewProxy(map, view).OnItemDoubleClicked);

@@ -186,7 +186,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         control.Focus();
     }
@@ -201,7 +201,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control = null;
             if (ptr2 != null)
             {
-                control = global::Module1.tvp(ptr2);
+                control = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.Designer.Toolbox)control).ActivateMe -= new global::System.EventHandler(global::Module1.GetToolboxViewProxy((msclr.delegate_map.@internal.bab*)((nint)d + 140), d).OnActivateMe);
         }
@@ -506,7 +506,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         control.Focus();
     }
@@ -518,21 +518,21 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).GoToItemSource -= new global::NationalInstruments.SignalExpress.Plugins.EventItem.GoToEventSourceHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnGoToItem);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr2 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control2 = null;
         if (ptr2 != null)
         {
-            control2 = global::Module1.tvp(ptr2);
+            control2 = global::Module1.GetControl(ptr2);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewCleared -= new global::System.EventHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnViewCleared);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr3 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control3 = null;
         if (ptr3 != null)
         {
-            control3 = global::Module1.tvp(ptr3);
+            control3 = global::Module1.GetControl(ptr3);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control3).ItemDoubleClicked -= new global::System.EventHandler(global::Module1.GetEventViewProxy((msclr.delegate_map.@internal.bbq*)pNativeTarget, d).OnItemDoubleClicked);
         global::Module1.OnDestroy((CWnd*)d);
@@ -546,7 +546,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control = null;
             if (ptr != null)
             {
-                control = global::Module1.tvp(ptr);
+                control = global::Module1.GetControl(ptr);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).Clear();
         }
@@ -558,14 +558,14 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         _ = ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).LogSize;
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr2 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control2 = null;
         if (ptr2 != null)
         {
-            control2 = global::Module1.tvp(ptr2);
+            control2 = global::Module1.GetControl(ptr2);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).LogSize = (int)logSize;
     }
@@ -587,7 +587,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -595,7 +595,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.ClearLog;
         }
@@ -607,7 +607,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -615,7 +615,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.Errors;
         }
@@ -627,7 +627,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -635,7 +635,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.Warnings;
         }
@@ -647,7 +647,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -655,7 +655,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.Notifications;
         }
@@ -667,7 +667,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -675,7 +675,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.LogCleared;
         }
@@ -687,7 +687,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -695,7 +695,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewOnly ^= global::NationalInstruments.SignalExpress.Plugins.EventType.Status;
         }
@@ -707,7 +707,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -715,7 +715,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ViewProperties();
         }
@@ -727,7 +727,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control == null)
         {
@@ -737,7 +737,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control2 = null;
         if (ptr2 != null)
         {
-            control2 = global::Module1.tvp(ptr2);
+            control2 = global::Module1.GetControl(ptr2);
         }
         global::NationalInstruments.SignalExpress.Plugins.EventItem obj2 = ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).SelectedItem;
         if ((object)obj2 != null)
@@ -753,14 +753,14 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         byte b = (byte)((!((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control).ShowSummary) ? 1u : 0u);
         global::Microsoft.VisualC.MFC.CWinFormsControlSite* ptr2 = (global::Microsoft.VisualC.MFC.CWinFormsControlSite*)(*(int*)((nint)d + 296));
         global::System.Windows.Forms.Control control2 = null;
         if (ptr2 != null)
         {
-            control2 = global::Module1.tvp(ptr2);
+            control2 = global::Module1.GetControl(ptr2);
         }
         ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ShowSummary = b != 0;
     }
@@ -771,7 +771,7 @@ internal partial class Module1
         global::System.Windows.Forms.Control control = null;
         if (ptr != null)
         {
-            control = global::Module1.tvp(ptr);
+            control = global::Module1.GetControl(ptr);
         }
         if (control != null)
         {
@@ -779,7 +779,7 @@ internal partial class Module1
             global::System.Windows.Forms.Control control2 = null;
             if (ptr2 != null)
             {
-                control2 = global::Module1.tvp(ptr2);
+                control2 = global::Module1.GetControl(ptr2);
             }
             ((global::NationalInstruments.SignalExpress.Plugins.EventViewer)control2).ShowSummary = show;
         }

@@ -78,8 +78,8 @@ internal unsafe partial class Module1
         *(int*)((nint)winFormsControl + ControlSiteOffset) = (int)site;
     }
 
-    // the site's control
-    internal static Control tvp(CWinFormsControlSite* site)
+    // CWinFormsControlSite::get_Control: the site's control
+    internal static Control GetControl(CWinFormsControlSite* site)
     {
         return (Control)GCHandle.FromIntPtr(new IntPtr(*(int*)site)).Target;
     }

@@ -19,7 +19,7 @@ internal sealed class Host : IDisposable
 
     internal static unsafe Control ControlAt(void* view, int siteOffset)
     {
-        return Module1.tvp(*(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)view + siteOffset));
+        return Module1.GetControl(*(Microsoft.VisualC.MFC.CWinFormsControlSite**)((nint)view + siteOffset));
     }
 
     internal static unsafe Control WindowOf(void* view)
