@@ -237,15 +237,15 @@ internal unsafe partial class Module1
     {
         return _Val;
     }
-    internal static int QueryInterfaceAvc(avc* d, _GUID* iid, void** ppvObject)
+    internal static int QueryInterface(avc* d, _GUID* iid, void** ppvObject)
     {
-        return QueryInterface((CmxFloatingPopupMenu*)(byte*)d, iid, ppvObject);
+        return QueryInterface((CmxFloatingPopupMenu*)d, iid, ppvObject);
     }
-    internal static int AvcNamesStub(avc* d, uint e, char** h, uint* i)
+    internal static int GetStrings(avc* source, uint count, char** strings, uint* returned)
     {
         return 0;
     }
-    internal static int AvdNamesStub(avd* d, uint e, char** h, uint* i)
+    internal static int GetStrings(avd* source, uint count, char** strings, uint* returned)
     {
         return 0;
     }
@@ -406,12 +406,12 @@ internal unsafe partial class Module1
     {
         _atexit_m(&wyh);
     }
-    internal static int DesignerToolStorageA(CmxwDesignerTool* d, IniStream* storage)
+    internal static int DesignerToolSaveSettings(CmxwDesignerTool* d, IniStream* storage)
     {
         SaveSettings((CmxwTool*)d, storage);
         return 0;
     }
-    internal static int DesignerToolStorageB(CmxwDesignerTool* d, IniStream* storage)
+    internal static int DesignerToolLoadSettings(CmxwDesignerTool* d, IniStream* storage)
     {
         LoadSettings((CmxwTool*)d, storage);
         return 0;
@@ -438,7 +438,7 @@ internal unsafe partial class Module1
     {
         return (uint)(*(int*)((byte*)d + 60));
     }
-    internal static int DesignerToolDefaultTrue(CmxwDesignerTool* d)
+    internal static int DesignerToolCanCreateViews(CmxwDesignerTool* d)
     {
         return 1;
     }
@@ -753,7 +753,7 @@ internal unsafe partial class Module1
     {
         return _Val;
     }
-    internal static int AypNamesStub(ayp* d, uint e, char** h, uint* i)
+    internal static int GetStrings(ayp* source, uint count, char** strings, uint* returned)
     {
         return 0;
     }
@@ -774,12 +774,12 @@ internal unsafe partial class Module1
         Initialize((CmxwTool*)d);
         return 0;
     }
-    internal static int PropertiesToolStorageA(CmxwPropertiesTool* d, IniStream* storage)
+    internal static int PropertiesToolSaveSettings(CmxwPropertiesTool* d, IniStream* storage)
     {
         SaveSettings((CmxwTool*)d, storage);
         return 0;
     }
-    internal static int PropertiesToolStorageB(CmxwPropertiesTool* d, IniStream* storage)
+    internal static int PropertiesToolLoadSettings(CmxwPropertiesTool* d, IniStream* storage)
     {
         LoadSettings((CmxwTool*)d, storage);
         return 0;
@@ -803,7 +803,7 @@ internal unsafe partial class Module1
     {
         WriteStream((CmxwTool*)d, ar);
     }
-    internal static int PropertiesToolDefaultTrue(CmxwPropertiesTool* d)
+    internal static int PropertiesToolCanCreateViews(CmxwPropertiesTool* d)
     {
         return 1;
     }

@@ -396,14 +396,14 @@ internal partial class Module1
         {
             global::Module1.EventViewClear((CmxwEventView*)num);
         }
-        global::Module1.BaseEventViewerUpdateCommandUI(d, 219u);
+        global::Module1.BaseEventViewerUpdateCommandUI(d, ClearLogCommand);
     }
 
     internal static unsafe void BaseEventViewerOnVisibleChanged(CmxwBaseEventViewer* d, [MarshalAs(UnmanagedType.U1)] bool visible)
     {
         if (visible)
         {
-            global::Module1.BaseEventViewerUpdateCommandUI(d, 219u);
+            global::Module1.BaseEventViewerUpdateCommandUI(d, ClearLogCommand);
         }
     }
 

@@ -78,7 +78,7 @@ internal unsafe partial class Module1
         *(int*)((nint)winFormsControl + ControlSiteOffset) = (int)site;
     }
 
-    // CWinFormsControlSite::get_Control: the site's control
+    // CWinFormsControl::GetControl: the site's control
     internal static Control GetControl(CWinFormsControlSite* site)
     {
         return (Control)GCHandle.FromIntPtr(new IntPtr(*(int*)site)).Target;
